@@ -24,7 +24,8 @@ public class ControlTutorialScript : MonoBehaviour {
 		DONE,
 		RADAROFF,
 		RESET,
-		END
+		END,
+		INTRO = WELCOME
 	}
 
 	public TutorialState currentState;

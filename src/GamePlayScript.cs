@@ -272,6 +272,7 @@ public class GamePlayScript : MonoBehaviour
 	
 	void displayInstruction (string instruction)
 	{
+		Constant.getInstructionPanelBehaviour ().displayInstruction (instruction);
 		// Before the tutorial is completed, this leaves AIRCRAFT_STARTED unchanged.
 		if (UserPrefs.isTutorialCompleted) {
 			Constant.AIRCRAFT_STARTED = true;

@@ -10,7 +10,7 @@ public class MedalDisplayManager : MonoBehaviour {
 	/// <summary>
 	/// Removes lock icons lock_1 up to the computed level. Missing icons are only logged.
 	/// </summary>
-	void Updates () {
+	void Update () {
 
 		Debug.Log ("current level: " + PlayerPrefManager.GetLevelNumber ());
 

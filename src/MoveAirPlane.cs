@@ -1128,7 +1128,7 @@ public class MoveAirPlane : MonoBehaviour
 				}
 				// The game is halted before the state change that plays the success sound and
 				// shows the menu.
-				GameObject.Find ("Root").GetComponent<GamePlayScript> ().haltGame (true, false);
+				GameObject.Find ("Root").GetComponent<GamePlayScript> ().haltGame (true, true);
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.LEVELSUCCESSSOUND, GameManager.GameState.LEVELCOMPLETE);
 		}
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CameraScript : MonoBehaviour
+{
+	public Transform target;
+
+	public void setTarget ()
+	{
+		target = GameObject.FindGameObjectWithTag ("aircraft").transform;
+	}
+}

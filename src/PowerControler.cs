@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PowerControler : MonoBehaviour
+{
+	public GameObject BoostEffect;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SensorFront : MonoBehaviour
+{
+	public static int sensorFront = 0;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SensorFrontUp : MonoBehaviour
+{
+	public static int sensorFrontUp = 0;
+}

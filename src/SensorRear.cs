@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SensorRear : MonoBehaviour
+{
+	public static int sensorRear = 0;
+}

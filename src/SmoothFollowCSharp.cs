@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SmoothFollowCSharp : MonoBehaviour
+{
+	public Behaviour motionBlur;
+}
