@@ -29,11 +29,11 @@ Console.WriteLine ("level " + Constant.CURRENT_LEVEL + " in scene " + Applicatio
 Engine.Run (3.5f);
 Console.WriteLine ("ready label " + (GameObject.FindWithTag ("readyLabel") ? "shown" : "hidden") + ", instruction panel: \"" + Label ("InstructionLabel") + "\", tutorial " + Tutorial ());
 
-GameObject.Find ("speedSlider").GetComponent<UISlider> ().sliderValue = 0.5f;
+Pilot.Throttle (0.5f);
 Engine.Run (2f);
 Console.WriteLine ("throttle 0.5: " + Label ("speedLbl") + " on the runway, tutorial " + Tutorial ());
 
-Input.acceleration = new Vector3 (0, -0.5f, 0.5f);
+Pilot.TiltUp ();
 Engine.Run (8f);
 Console.WriteLine ("tilted up: took off, " + Label ("speedLbl") + ", altitude " + Label ("heightLbl") + ", landing gear " + (aircraft.GetComponent<MoveAirPlane> ().isLandingGearDown ? "down" : "up") + ", tutorial " + Tutorial ());
 
@@ -44,14 +44,10 @@ foreach (string checkpoint in new[] { "checkpoint_1", "checkpoint_2" }) {
 }
 Console.WriteLine ("flew through the checkpoints: " + Constant.NUMBER_OF_CHECKPOINTS_ACHIEVED + " of " + Constant.TOTAL_CHECKPOINTS_IN_CURRENT_LEVEL + ", all achieved " + Constant.IS_ALL_POINT_ACHIVED + ", fuel bar " + FuelBar ());
 
-GameObject.Find ("speedSlider").GetComponent<UISlider> ().sliderValue = 0.3f;
-Input.acceleration = new Vector3 (0, 0.3f, -0.3f);
-for (int i = 0; i < 1500 && Hud.currentAltitude > 10f; i++)
-	Engine.Step ();
+Pilot.Descend ();
 Console.WriteLine ("throttle 0.3, tilted down: " + Label ("speedLbl") + ", altitude " + Label ("heightLbl") + ", landing gear " + (aircraft.GetComponent<MoveAirPlane> ().isLandingGearDown ? "down" : "up"));
 
-aircraft.transform.position = new Vector3 (aircraft.transform.position.x, LevelManagerScript.aircraftPositionForLevel (1).y, aircraft.transform.position.z);
-aircraft.SendMessage ("OnTriggerEnter", GameObject.Find ("Runway_Main").GetComponent<Collider> ());
+Pilot.TouchDown (aircraft);
 Engine.Run (0.5f);
 Console.WriteLine ("touched down on the runway: " + Label ("speedLbl") + ", altitude " + Label ("heightLbl") + ", fuel bar " + FuelBar ());
 

@@ -16,7 +16,7 @@ public static class Scenes
 		return go;
 	}
 
-	static void Buttons<T> (GameObject menu, params string[] names) where T : Component
+	public static void Buttons<T> (GameObject menu, params string[] names) where T : Component
 	{
 		foreach (string name in names)
 			Make (name, menu).AddComponent<T> ();
@@ -162,7 +162,9 @@ public static class Scenes
 		terrain.transform.position = new Vector3 (0, -91f, 0);
 		terrain.transform.localScale = new Vector3 (1000000f, 2f, 1000000f);
 		terrain.AddComponent<BoxCollider> ();
+		// The runway lies where the level's aircraft starts.
 		GameObject runway = Make ("Runway_Main", null, "Land");
+		runway.transform.position = LevelManagerScript.aircraftPositionForLevel (Constant.CURRENT_LEVEL);
 		runway.AddComponent<BoxCollider> ();
 		Make ("Water").AddComponent<BoxCollider> ();
 		Make ("Misc");
