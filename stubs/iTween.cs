@@ -1,6 +1,7 @@
 // Replaces the tween kit: moves, rotations, scales and shakes run on the player loop, end on target, then call back.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -35,8 +36,13 @@ public class iTween : MonoBehaviour
 		return hash;
 	}
 
+	/// <summary>A new tween stops the target's running tween of the same kind.</summary>
 	static void Launch (GameObject target, Kind kind, Hashtable args)
 	{
+		foreach (iTween running in target.components.OfType<iTween> ().Where (t => t.kind == kind)) {
+			running.enabled = false;
+			Destroy (running);
+		}
 		iTween tween = target.AddComponent<iTween> ();
 		tween.kind = kind;
 		tween.args = args;
@@ -118,8 +124,6 @@ public class iTween : MonoBehaviour
 			to = new Vector3 (from.x * Number ("x", 1), from.y * Number ("y", 1), from.z * Number ("z", 1));
 		else
 			to = new Vector3 (Number ("x", kind >= Kind.ShakePosition ? 0 : from.x), Number ("y", kind >= Kind.ShakePosition ? 0 : from.y), Number ("z", kind >= Kind.ShakePosition ? 0 : from.z));
-		if (kind == Kind.Rotate)
-			to = from + new Vector3 (Turn (from.x, to.x), Turn (from.y, to.y), Turn (from.z, to.z));
 	}
 
 	/// <summary>The shorter way round from one angle to another.</summary>
@@ -128,9 +132,11 @@ public class iTween : MonoBehaviour
 		return ((to - from) % 360 + 540) % 360 - 180;
 	}
 
+	static readonly System.Random random = new System.Random ();
+
 	float Shake (float amount, float left)
 	{
-		return (float)(new System.Random ().NextDouble () * 2 - 1) * amount * left;
+		return (float)(random.NextDouble () * 2 - 1) * amount * left;
 	}
 
 	void Update ()
@@ -146,6 +152,10 @@ public class iTween : MonoBehaviour
 		float t = time <= 0 ? 1 : Math.Min (1, (elapsed - delay) / time);
 		if (kind >= Kind.ShakePosition)
 			Current = t < 1 ? from + new Vector3 (Shake (to.x, 1 - t), Shake (to.y, 1 - t), Shake (to.z, 1 - t)) : from;
+		else if (t >= 1)
+			Current = to;
+		else if (kind == Kind.Rotate)
+			Current = from + new Vector3 (Turn (from.x, to.x), Turn (from.y, to.y), Turn (from.z, to.z)) * t;
 		else
 			Current = from + (to - from) * t;
 		if (t < 1)
