@@ -56,7 +56,7 @@ namespace UnityEngine
 				bool was = isActiveAndEnabled;
 				isEnabled = value;
 				MonoBehaviour b = this as MonoBehaviour;
-				if (b != null && was)
+				if (b != null && was && b.awoken)
 					Engine.Send (b, "OnDisable");
 				else if (b != null)
 					Engine.Wake (b);

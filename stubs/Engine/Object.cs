@@ -121,7 +121,7 @@ namespace UnityEngine
 		{
 			if (active == value)
 				return;
-			List<MonoBehaviour> before = Behaviours ().Where (b => b.isActiveAndEnabled).ToList ();
+			List<MonoBehaviour> before = Behaviours ().Where (b => b.awoken && b.isActiveAndEnabled).ToList ();
 			active = value;
 			foreach (MonoBehaviour b in before.Where (b => !b.isActiveAndEnabled))
 				Engine.Send (b, "OnDisable");
@@ -155,10 +155,7 @@ namespace UnityEngine
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b != null) {
 				Engine.behaviours.Add (b);
-				if (Engine.building > 0)
-					Engine.toWake.Add (b);
-				else
-					Engine.Wake (b);
+				Engine.Wake (b);
 			}
 			return c;
 		}
