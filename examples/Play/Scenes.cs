@@ -156,16 +156,17 @@ public static class Scenes
 		cockpitCamera.SetActive (false);
 		Make ("CameraSwitchGameObject").AddComponent<SwitchCameras> ().cameras = new[] { initialCamera, cockpitCamera };
 
-		// The ground under the whole map, on layer 4, which the altitude label's ray looks for.
-		GameObject terrain = Make ("Terrain");
-		terrain.layer = 4;
-		terrain.transform.position = new Vector3 (0, -91f, 0);
-		terrain.transform.localScale = new Vector3 (1000000f, 2f, 1000000f);
-		terrain.AddComponent<BoxCollider> ();
 		// The runway lies where the level's aircraft starts.
 		GameObject runway = Make ("Runway_Main", null, "Land");
 		runway.transform.position = LevelManagerScript.aircraftPositionForLevel (Constant.CURRENT_LEVEL);
 		runway.AddComponent<BoxCollider> ();
+		// The ground under the whole map, on layer 4, which the altitude label's ray looks for. The
+		// ray starts 24.11 below the aircraft, so on the runway it reads 1.33.
+		GameObject terrain = Make ("Terrain");
+		terrain.layer = 4;
+		terrain.transform.position = new Vector3 (0, runway.transform.position.y - 26.44f, 0);
+		terrain.transform.localScale = new Vector3 (1000000f, 2f, 1000000f);
+		terrain.AddComponent<BoxCollider> ();
 		Make ("Water").AddComponent<BoxCollider> ();
 		Make ("Misc");
 		GameObject outOfFuel = Make ("Out_Fuel");
