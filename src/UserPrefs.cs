@@ -34,11 +34,6 @@ public static class UserPrefs
 
 	static UserPrefs ()
 	{
-		Load ();
-	}
-
-	public static void Load ()
-	{
 		isTutorialCompleted = PlayerPrefs.GetInt ("TutorialCompleted", 0) == 1;
 		rpmValue = PlayerPrefs.GetFloat ("RpmValue", 0f);
 		currentVehicle = PlayerPrefs.GetInt ("CurrentVehicle", 1);
