@@ -84,11 +84,10 @@ public class iTween : MonoBehaviour
 		get {
 			switch (kind) {
 			case Kind.Rotate:
+			case Kind.ShakeRotation:
 				return local ? transform.localEulerAngles : transform.eulerAngles;
 			case Kind.Scale:
 				return transform.localScale;
-			case Kind.ShakeRotation:
-				return transform.eulerAngles;
 			default:
 				return local ? transform.localPosition : transform.position;
 			}
@@ -96,6 +95,7 @@ public class iTween : MonoBehaviour
 		set {
 			switch (kind) {
 			case Kind.Rotate:
+			case Kind.ShakeRotation:
 				if (local)
 					transform.localEulerAngles = value;
 				else
@@ -103,9 +103,6 @@ public class iTween : MonoBehaviour
 				break;
 			case Kind.Scale:
 				transform.localScale = value;
-				break;
-			case Kind.ShakeRotation:
-				transform.eulerAngles = value;
 				break;
 			default:
 				if (local)
@@ -122,8 +119,11 @@ public class iTween : MonoBehaviour
 		from = Current;
 		if (kind == Kind.Scale)
 			to = new Vector3 (from.x * Number ("x", 1), from.y * Number ("y", 1), from.z * Number ("z", 1));
-		else
-			to = new Vector3 (Number ("x", kind >= Kind.ShakePosition ? 0 : from.x), Number ("y", kind >= Kind.ShakePosition ? 0 : from.y), Number ("z", kind >= Kind.ShakePosition ? 0 : from.z));
+		else {
+			// A shake's arguments are its amounts; a missing target axis stays where it is.
+			Vector3 otherwise = kind >= Kind.ShakePosition ? new Vector3 (0, 0, 0) : from;
+			to = new Vector3 (Number ("x", otherwise.x), Number ("y", otherwise.y), Number ("z", otherwise.z));
+		}
 	}
 
 	/// <summary>The shorter way round from one angle to another.</summary>

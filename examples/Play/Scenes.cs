@@ -30,8 +30,7 @@ public static class Scenes
 	static T Widget<T> (string name, GameObject parent, string tag = null) where T : Component
 	{
 		GameObject go = Make (name, parent, tag);
-		if (typeof(T) != typeof(Hud))
-			go.AddComponent<Hud> ();
+		go.AddComponent<Hud> ();
 		return go.AddComponent<T> ();
 	}
 
@@ -187,8 +186,7 @@ public static class Scenes
 		Widget<UILabel> ("speedLbl", hud);
 		Widget<UISprite> ("landingGear", hud).spriteName = "Landing_Gear_Dn_Position";
 		Widget<UISprite> ("BrakeBtn", hud).spriteName = "BrakeDown";
-		foreach (string button in new[] { "btn_brake", "cameraBtn", "pauseBtn", "homeBtn" })
-			Widget<Hud> (button, hud);
+		Buttons<Hud> (hud, "btn_brake", "cameraBtn", "pauseBtn", "homeBtn");
 		Make ("radar", hud, "radar").AddComponent<RadarScript> ();
 		Make ("fuelFiller", hud, "fuelFiller").AddComponent<UISlicedSprite> ();
 		Make ("readyLabel", hud, "readyLabel");
