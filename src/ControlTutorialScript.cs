@@ -43,7 +43,9 @@ public class ControlTutorialScript : MonoBehaviour {
 	void OnEnable()
 	{
 		// No ChangeState case handles RESET, so entering it toggles no control. It only arms the
-		// welcome check in FixedUpdate.
+		// welcome check in FixedUpdate. A change still waiting when the object was disabled is gone,
+		// so the next one may be queued.
+		ignoreChange = false;
 		currentState = TutorialState.RESET;
 		ChangeState();
 
@@ -92,6 +94,11 @@ public class ControlTutorialScript : MonoBehaviour {
 
 	public void SetState(TutorialState state)
 	{
+		// The old state stays current during the wait, so its check keeps asking; only the first
+		// request is queued.
+		if(ignoreChange)
+			return;
+		ignoreChange = true;
 		StartCoroutine(DelayBeforeChangingState(state));
 	}
 
@@ -102,6 +109,7 @@ public class ControlTutorialScript : MonoBehaviour {
 	IEnumerator DelayBeforeChangingState(TutorialState state)
 	{
 		yield return new WaitForSeconds(1.5f);
+		ignoreChange = false;
 
 		previousState = currentState;
 		currentState = state;

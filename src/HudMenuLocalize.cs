@@ -52,6 +52,8 @@ public class HudMenuLocalize : MonoBehaviour
 		        GameConstants.GameVariable.NEAR_MISS_COUNT = 0;
 		        GameConstants.GameVariable.MAX_SPEED_TIME = 0;
 		        GameConstants.GameVariable.TOTAL_WRONG_WAY_TIME = 0;
+		        GameConstants.GameVariable.IS_AT_MAX_SPEED_LIMIT = false;
+		        GameConstants.GameVariable.IS_AT_WRONG_WAY = false;
  					}
 
 		catch (Exception e) {

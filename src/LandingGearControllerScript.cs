@@ -90,7 +90,7 @@ public class LandingGearControllerScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Lowers the gear. Animated takes 10 s, otherwise 1 s. Cargo_Plane01 and 02 rotate back to
-	/// local x 0.
+	/// local x 0, and the rear gear, which Cargo_Plane02 raises on z, to local z 0 as well.
 	/// </summary>
 	public void turnOnLandingGear(bool animated)
 	{
@@ -106,11 +106,11 @@ public class LandingGearControllerScript : MonoBehaviour {
 			}
 			if(landingGearBackRight)
 			{
-				iTween.RotateTo(landingGearBackRight, iTween.Hash("x",0f,"time",animationTime,"islocal",true));
+				iTween.RotateTo(landingGearBackRight, iTween.Hash("x",0f,"z",0f,"time",animationTime,"islocal",true));
 			}
 			if(landingGearBackLeft)
 			{
-				iTween.RotateTo(landingGearBackLeft, iTween.Hash("x",0f,"time",animationTime,"islocal",true));
+				iTween.RotateTo(landingGearBackLeft, iTween.Hash("x",0f,"z",0f,"time",animationTime,"islocal",true));
 			}
 			
 		}

@@ -56,6 +56,7 @@ public class LevelControllerScript : MonoBehaviour {
             Constant.NUMBER_OF_CHECKPOINTS_ACHIEVED = 0;
             Constant.GAME_STATE = 2;
             Application.LoadLevel("MenuScene");
+            Time.timeScale = 1;
 
 
             
@@ -94,6 +95,7 @@ public class LevelControllerScript : MonoBehaviour {
             {
                 GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.VEHICLESELECTIONMENU);
                 Application.LoadLevel("MenusScene");
+                Time.timeScale = 1;
             }
         }
         if (gameObject.name == "restartBtn")

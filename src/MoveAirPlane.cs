@@ -266,8 +266,8 @@ public class MoveAirPlane : MonoBehaviour
 								
 								// Tilt is measured against the baseline captured in Start.
 								// Branches are tried in order and the first match wins. When none
-								// match, vertical and verticalButton keep their values from the
-								// previous step. Example: tempMoveY 0.5 and tempZ 1.4 skip the
+								// match, there is no pitch input: vertical is 0 and verticalButton
+								// false. Example: tempMoveY 0.5 and tempZ 1.4 skip the
 								// first two branches and give vertical -0.4 in the third.
 								if (tempMoveY > 1 && tempZ > 0) {
 										vertical = tempZ;
@@ -290,6 +290,10 @@ public class MoveAirPlane : MonoBehaviour
 												vertical = vertical * -1;
 										}
 										verticalButton = true;
+								}
+								else {
+										vertical = 0;
+										verticalButton = false;
 								}
 						}
 						if (gameOver == 0) {
@@ -518,8 +522,11 @@ public class MoveAirPlane : MonoBehaviour
 								if (GroundTrigger.triggered == 1) {
 										// On the ground, speed rises toward AIRCRAFT_MAX_SPEED and
 										// is clamped to it. A speed already above max is reduced
-										// by the same rate.
-										if (speed <= Constant.AIRCRAFT_MAX_SPEED) {
+										// by the same rate. With the brakes on, it falls by
+										// breakFactor instead.
+										if (isBreak) {
+												speed -= TimeDeltaTimeReplacementFactor * breakFactor;
+										} else if (speed <= Constant.AIRCRAFT_MAX_SPEED) {
 												speed += TimeDeltaTimeReplacementFactor * (groundAccelecationFactor);
 												if (speed > Constant.AIRCRAFT_MAX_SPEED) {
 														speed = Constant.AIRCRAFT_MAX_SPEED;

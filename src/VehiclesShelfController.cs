@@ -117,7 +117,7 @@ public class VehiclesShelfController : MonoBehaviour {
 				index_3.spriteName = "3_unselected";
 				index_4.spriteName = "4_selected";
 				index_5.spriteName = "5_selected";
-				index_6.spriteName = "6_slected";
+				index_6.spriteName = "6_selected";
 				index_7.spriteName = "7_unselected";
 			}else if(VehiclesShelfController.ShelfDragged == 1f){
 				index_1.spriteName = "1_unselected";
@@ -125,7 +125,7 @@ public class VehiclesShelfController : MonoBehaviour {
 				index_3.spriteName = "3_unselected";
 				index_4.spriteName = "4_unselected";
 				index_5.spriteName = "5_selected";
-				index_6.spriteName = "6_slected";
+				index_6.spriteName = "6_selected";
 				index_7.spriteName = "7_selected";
 			}
 	}

@@ -67,15 +67,21 @@ public class DrivingTests : World
 		Assert.False (GameConstants.IS_GAME_OVER);
 	}
 
-	[Fact]
-	public void DrivingHudShowsSpeedDistanceAndScoreAndABoostRunsOut ()
+	static HudMenuLocalize DrivingHud ()
 	{
-		CarMovement car = Road ();
 		HudMenuLocalize hud = Scenes.Make ("DrivingHud").AddComponent<HudMenuLocalize> ();
 		foreach (FieldInfo field in typeof(HudMenuLocalize).GetFields ()) {
 			GameObject widget = Scenes.Make (field.Name);
 			field.SetValue (hud, field.FieldType == typeof(GameObject) ? widget : (object)widget.AddComponent (field.FieldType));
 		}
+		return hud;
+	}
+
+	[Fact]
+	public void DrivingHudShowsSpeedDistanceAndScoreAndABoostRunsOut ()
+	{
+		CarMovement car = Road ();
+		HudMenuLocalize hud = DrivingHud ();
 		SmoothFollowCSharp follow = Scenes.Make ("MainCamera", null, "MainCamera").AddComponent<SmoothFollowCSharp> ();
 		follow.motionBlur = follow.gameObject.AddComponent<AudioSource> ();
 		car.Accelerate (true);
@@ -92,6 +98,18 @@ public class DrivingTests : World
 		Assert.False (follow.motionBlur.enabled);
 		Assert.False (Shown ("BoostEffect"));
 		Assert.Equal ("0", hud.boostCount.text);
+		// The run ends at top speed on the wrong side of a two-way road; the next starts slow.
+		GameConstants.GamePathProperties.CURRENT_WAY = GameConstants.GamePathProperties.TWO_WAY;
+		car.transform.position = new Vector3 (-5f, 0, car.transform.position.z);
+		Engine.Step ();
+		Assert.True (GameConstants.GameVariable.IS_AT_MAX_SPEED_LIMIT && GameConstants.GameVariable.IS_AT_WRONG_WAY);
+		Application.LoadLevel ("Road");
+		Engine.Step ();
+		Road ();
+		DrivingHud ();
+		Engine.Step (2);
+		Assert.Equal (0f, GameConstants.GameVariable.MAX_SPEED_TIME);
+		Assert.Equal (0f, GameConstants.GameVariable.TOTAL_WRONG_WAY_TIME);
 	}
 }
 
@@ -159,5 +177,9 @@ public class VehicleShelfTests : World
 		Assert.Equal (0.5f, VehiclesShelfController.ShelfDragged);
 		Assert.Equal ("1_unselected", Sprite ("Index-1"));
 		Assert.Equal ("5_selected", Sprite ("Index-5"));
+		Click ("DownBtn");
+		Engine.Step ();
+		Assert.Equal (0.75f, VehiclesShelfController.ShelfDragged);
+		Assert.Equal ("6_selected", Sprite ("Index-6"));
 	}
 }

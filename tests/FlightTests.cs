@@ -63,6 +63,8 @@ public class FlightTests : World
 		Engine.Run (2f);
 		Assert.InRange (aircraft.transform.eulerAngles.z, 270f, 359f);
 		Assert.InRange (aircraft.transform.eulerAngles.y, 271f, 359f);
+		// Tilted sideways only, there is no pitch input, so the nose eases back toward level.
+		Assert.InRange (aircraft.transform.eulerAngles.x, 345f, 360f);
 	}
 
 	[Theory]

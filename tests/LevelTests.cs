@@ -19,6 +19,9 @@ public class HudTests : World
 		Click ("BrakeBtn");
 		Assert.True (plane.isBreak);
 		Assert.Equal ("BrakeUp", Sprite ("BrakeBtn"));
+		float rolling = MoveAirPlane.speed;
+		Engine.Run (1f);
+		Assert.True (MoveAirPlane.speed < rolling);
 		Click ("BrakeBtn");
 		Assert.False (plane.isBreak);
 		GameObject.Find ("btn_brake").SendMessage ("OnPress", true);
@@ -33,17 +36,21 @@ public class HudTests : World
 		Assert.Equal (0f, Time.timeScale);
 	}
 
-	[Fact]
-	public void GearButtonInTheAirRaisesAndLowersTheGear ()
+	[Theory]
+	[InlineData (1)]
+	[InlineData (2)]
+	public void GearButtonInTheAirRaisesAndLowersTheGear (int rank)
 	{
-		StartLevel (3);
+		StartLevel (3, rank);
 		TakeOff ();
 		Click ("landingGear");
 		Assert.Equal ("Landing_Gear_Up_Position", Sprite ("landingGear"));
+		Engine.Run (15f);
 		Click ("landingGear");
 		Assert.Equal ("Landing_Gear_Dn_Position", Sprite ("landingGear"));
 		Engine.Run (10f);
 		Assert.Equal (0f, GameObject.Find ("LandingGear_Front").transform.localEulerAngles.x);
+		Assert.Equal (new Vector3 (0, 0, 0), GameObject.Find ("LandingGear_Back_Left").transform.localEulerAngles);
 	}
 }
 
@@ -81,6 +88,17 @@ public class EndMenuTests : World
 		Assert.Equal (1f, Time.timeScale);
 	}
 
+	[Fact]
+	public void NextOnTheLastLevelLeavesForTheMenusAndRestartsTheClock ()
+	{
+		GameObject last = StartLevel (Constant.MAX_LEVELS);
+		TakeOff ();
+		Land (last);
+		Click ("nextBtn");
+		Assert.Equal ("MenusScene", Application.loadedLevelName);
+		Assert.Equal (1f, Time.timeScale);
+	}
+
 	[Theory]
 	[InlineData ("levelsBtn", "MenuScene")]
 	[InlineData ("homeBtn", "MenusScene")]
@@ -91,6 +109,7 @@ public class EndMenuTests : World
 		Click (button);
 		Assert.Equal (scene, Application.loadedLevelName);
 		Assert.False (GameObject.FindGameObjectWithTag ("aircraft"));
+		Assert.Equal (1f, Time.timeScale);
 	}
 }
 
@@ -121,7 +140,7 @@ public class TutorialTests : World
 		Engine.Run (8f);
 		Assert.Equal (ControlTutorialScript.TutorialState.RADAROFF, tutorial.currentState);
 		Assert.False (tutorial.radarControl.activeSelf);
-		Assert.Equal (new[] { "Tutorial:Started", "Tutorial:TakeOff", "Tutorial:Checkpoint", "Tutorial:Flying", "Tutorial:Radar" }, GA.API.Design.events.Distinct ());
+		Assert.Equal (new[] { "Tutorial:Started", "Tutorial:TakeOff", "Tutorial:Checkpoint", "Tutorial:Flying", "Tutorial:Radar" }, GA.API.Design.events);
 	}
 }
 
