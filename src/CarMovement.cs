@@ -281,11 +281,11 @@ public class CarMovement: MonoBehaviour {
 						x = 0;
 					}
 					
-					if(BikerSteerFactor > 0)
+					if(BikerSteerFactor > 0.03f)
 					{
 						BikerSteerFactor -= 0.03f;
 					}
-					else if(BikerSteerFactor < 0)
+					else if(BikerSteerFactor < -0.03f)
 					{
 						BikerSteerFactor += 0.03f;
 					}

@@ -107,9 +107,9 @@ public class GamePlayScript : MonoBehaviour
 	{
 		Renderer[] renderer = GameObject.Find ("Out_Fuel").GetComponentsInChildren<Renderer> ();
 		while (duration > 0f) {
-			// Subtracts one frame delta while each step waits blinkTime, so the loop runs longer
-			// than duration; WaitForSeconds also stalls while timeScale is zero.
-			duration -= Time.deltaTime;
+			// Each step waits blinkTime and counts it off the duration; WaitForSeconds stalls
+			// while timeScale is zero.
+			duration -= blinkTime;
 			for (int i = 0; i < renderer.Length; i++) {
 				renderer [i].enabled = !renderer [i].enabled;
 			}
@@ -171,8 +171,8 @@ public class GamePlayScript : MonoBehaviour
 		
 		case 2:
 			Plane.renderer.materials [0].mainTexture = vm.CargoPlane02 [currentColor - 1];
-			wings [0].renderer.material.mainTexture = vm.CargoPlane01 [currentColor - 1];
-			wings [1].renderer.material.mainTexture = vm.CargoPlane01 [currentColor - 1];
+			wings [0].renderer.material.mainTexture = vm.CargoPlane02 [currentColor - 1];
+			wings [1].renderer.material.mainTexture = vm.CargoPlane02 [currentColor - 1];
 			break;
 		
 		case 3:

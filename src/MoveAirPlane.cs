@@ -300,6 +300,7 @@ public class MoveAirPlane : MonoBehaviour
 								rotationX = transform.eulerAngles.x;
 								rotationY = transform.eulerAngles.y;
 								rotationZ = transform.eulerAngles.z;
+								absRotationX = Mathf.Abs (rotationX);
 
 								positionX = transform.position.x;
 								positionY = transform.position.y;
