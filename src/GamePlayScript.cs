@@ -126,12 +126,12 @@ public class GamePlayScript : MonoBehaviour
 	{
 		// Mode 1, 2 or anything else selects the episode's cargo plane; every branch uses max
 		// speed 800.
-		if (Constant.CURRENT_MODE_IDENTIFIER == 1) {
+		if (Constant.CURRENT_MODE_IDENTIFIER == Constant.EASY_IDENTIFIER) {
 			//EP_1 Planes
 			Constant.CURRENT_AIRCRAFT_IDENTIFIER = Constant.Cargo_Plane_01;			
 			Constant.AIRCRAFT_MAX_SPEED = 800f;
 		}
-		else if (Constant.CURRENT_MODE_IDENTIFIER == 2) {
+		else if (Constant.CURRENT_MODE_IDENTIFIER == Constant.MEDIUM_IDENTIFIER) {
 			//EP_2 Planes
 			Constant.CURRENT_AIRCRAFT_IDENTIFIER = Constant.Cargo_Plane_02;
 			Constant.AIRCRAFT_MAX_SPEED = 800f;
@@ -314,7 +314,7 @@ public class GamePlayScript : MonoBehaviour
 			if (Constant.CURRENT_MODE_IDENTIFIER == PlayerPrefManager.GetMaxEP () && Constant.CURRENT_MODE_IDENTIFIER < Constant.GAME_MAX_EP) {
 				
 				// Finishing episode 2 opens episode 3; finishing episode 1 opens episode 2.
-				if (Constant.CURRENT_MODE_IDENTIFIER == 2) {
+				if (Constant.CURRENT_MODE_IDENTIFIER == Constant.MEDIUM_IDENTIFIER) {
 					GameAnalyticsEventLogger.LogThirdEpisodePlayedEvent ();
 					Instantiate (Resources.Load ("EpisodesuccessPrefabs/comnaderbadge"));
 				} else {				

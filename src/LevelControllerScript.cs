@@ -54,7 +54,7 @@ public class LevelControllerScript : MonoBehaviour {
 
             // The static checkpoint count is cleared so the next level starts from zero.
             Constant.NUMBER_OF_CHECKPOINTS_ACHIEVED = 0;
-            Constant.GAME_STATE = 2;
+            Constant.GAME_STATE = Constant.GAME_STATE_LEVELS;
             Application.LoadLevel("MenuScene");
             Time.timeScale = 1;
 

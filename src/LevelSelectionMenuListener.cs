@@ -29,11 +29,11 @@ public class LevelSelectionMenuListener : MonoBehaviour {
 			// number; otherwise the click does nothing.
 			if(UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]>=int.Parse(this.gameObject.name)){
 				if(UserPrefs.currentVehicle == 1){
-					Constant.CURRENT_MODE_IDENTIFIER = 1;
+					Constant.CURRENT_MODE_IDENTIFIER = Constant.EASY_IDENTIFIER;
 				}else if(UserPrefs.currentVehicle == 2){
-					Constant.CURRENT_MODE_IDENTIFIER = 2;
+					Constant.CURRENT_MODE_IDENTIFIER = Constant.MEDIUM_IDENTIFIER;
 				}else if(UserPrefs.currentVehicle == 3){
-					Constant.CURRENT_MODE_IDENTIFIER = 3;
+					Constant.CURRENT_MODE_IDENTIFIER = Constant.HARD_IDENTIFIER;
 				}	
 				
 				Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR = Constant.AIRCRAFT_DEFAULT_ROTATION_SENSITIVITY_FACTOR;

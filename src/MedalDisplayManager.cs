@@ -18,7 +18,7 @@ public class MedalDisplayManager : MonoBehaviour {
 		// saved level number. Any other clears only lock 1.
 		int level = 1;
 		if (Constant.CURRENT_MODE_IDENTIFIER < PlayerPrefManager.GetMaxEP()) {
-			level = 6;
+			level = Constant.GAME_MAX_LEVEL;
 		} else if (Constant.CURRENT_MODE_IDENTIFIER == PlayerPrefManager.GetMaxEP()) {
 			level = PlayerPrefManager.GetLevelNumber();
 		}

@@ -63,7 +63,7 @@ public class MissionModeSelectionMenuScript : MonoBehaviour {
 		}
 		if (this.gameObject.name == "easyBtn") {
 			Debug.Log (this.gameObject.name);
-			Constant.CURRENT_MODE_IDENTIFIER = 1;
+			Constant.CURRENT_MODE_IDENTIFIER = Constant.EASY_IDENTIFIER;
 			// Picking a rank resets the tilt factor to the default, replacing any value set from
 			// the settings slider.
 			Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR = Constant.AIRCRAFT_DEFAULT_ROTATION_SENSITIVITY_FACTOR;
@@ -72,8 +72,8 @@ public class MissionModeSelectionMenuScript : MonoBehaviour {
 		}
 		if (this.gameObject.name == "mediumBtn") {
 			Debug.Log (this.gameObject.name);
-			if (isUnlocked (2)) {
-				Constant.CURRENT_MODE_IDENTIFIER = 2;
+			if (isUnlocked (Constant.MEDIUM_IDENTIFIER)) {
+				Constant.CURRENT_MODE_IDENTIFIER = Constant.MEDIUM_IDENTIFIER;
 				Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR = Constant.AIRCRAFT_DEFAULT_ROTATION_SENSITIVITY_FACTOR;
 				Object.Instantiate (Resources.Load ("Menus_New/MissionSelectionMenu"));
 				Object.Destroy (GameObject.FindGameObjectWithTag ("ModeMenu"));
@@ -81,8 +81,8 @@ public class MissionModeSelectionMenuScript : MonoBehaviour {
 		}
 		if (this.gameObject.name == "hardBtn") {
 			Debug.Log (this.gameObject.name);
-			if (isUnlocked (3)) {
-				Constant.CURRENT_MODE_IDENTIFIER = 3;
+			if (isUnlocked (Constant.HARD_IDENTIFIER)) {
+				Constant.CURRENT_MODE_IDENTIFIER = Constant.HARD_IDENTIFIER;
 				Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR = Constant.AIRCRAFT_DEFAULT_ROTATION_SENSITIVITY_FACTOR;
 				Object.Instantiate (Resources.Load ("Menus_New/MissionSelectionMenu"));
 				Object.Destroy (GameObject.FindGameObjectWithTag ("ModeMenu"));

@@ -10,19 +10,19 @@ public class MissionSelectionMenuScript : MonoBehaviour {
 		}
 		// Title sprite follows the rank, 1 to 3. Any other value keeps the prefab's sprite.
 		if (this.gameObject.name == "title") {
-			if (Constant.CURRENT_MODE_IDENTIFIER == 1) {
+			if (Constant.CURRENT_MODE_IDENTIFIER == Constant.EASY_IDENTIFIER) {
 				UISprite uisprite = this.gameObject.GetComponent<UISprite> ();
 				if (uisprite) {
 						uisprite.spriteName = "flight-engineer";
 				}
 			}			
-			else if (Constant.CURRENT_MODE_IDENTIFIER == 2) {
+			else if (Constant.CURRENT_MODE_IDENTIFIER == Constant.MEDIUM_IDENTIFIER) {
 				UISprite uisprite = this.gameObject.GetComponent<UISprite> ();
 				if (uisprite) {
 						uisprite.spriteName = "first-officer";
 				}
 			}
-			else if (Constant.CURRENT_MODE_IDENTIFIER == 3) {
+			else if (Constant.CURRENT_MODE_IDENTIFIER == Constant.HARD_IDENTIFIER) {
 				UISprite uisprite = this.gameObject.GetComponent<UISprite> ();
 				if (uisprite) {
 						uisprite.spriteName = "captain";
@@ -57,7 +57,7 @@ public class MissionSelectionMenuScript : MonoBehaviour {
 		// GetLevelNumber(). For example, with max 2 and level 4, rank 1 opens 6 levels, rank 2
 		// opens 4, and rank 3 opens 1.
 		if (Constant.CURRENT_MODE_IDENTIFIER < PlayerPrefManager.GetMaxEP ()) {
-						highestUnlockedLevel = 6;
+						highestUnlockedLevel = Constant.GAME_MAX_LEVEL;
 		} else if (Constant.CURRENT_MODE_IDENTIFIER == PlayerPrefManager.GetMaxEP ()) {
 						highestUnlockedLevel = PlayerPrefManager.GetLevelNumber (); 
 		}

@@ -234,7 +234,7 @@ public class MoveAirPlane : MonoBehaviour
 				}
 				// Above 400 while IsOnGround, the ground flag is cleared here, so the airborne
 				// steering and acceleration rules apply from the following checks on.
-				if (IsOnGround && speed > 400) {
+				if (IsOnGround && speed > Constant.SPEED_LIMIT_TO_FLY) {
 						GroundTrigger.triggered = 0;
 				}
 				if (!shouldStall) {
@@ -765,7 +765,7 @@ public class MoveAirPlane : MonoBehaviour
 				} else {
 						gameObject.GetComponent<AudioSource> ().volume = 0;
 				}
-				if (IsOnGround && speed > 400) {
+				if (IsOnGround && speed > Constant.SPEED_LIMIT_TO_FLY) {
 						GroundTrigger.triggered = 0;
 				}
 				if (gameOver == 0) {
