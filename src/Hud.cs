@@ -170,9 +170,7 @@ public class Hud : MonoBehaviour
 				// Layer 4 only.
 				int layerMask = 1 << 4;
 				
-				if (Physics.Raycast (newPosition, Vector3.down, out hit, Mathf.Infinity, layerMask)) {
-					float distance = hit.distance;
-				}
+				Physics.Raycast (newPosition, Vector3.down, out hit, Mathf.Infinity, layerMask);
 			}
 			RayCastCounter++;
 			
@@ -230,9 +228,8 @@ public class Hud : MonoBehaviour
 				maxspeed = 550;
 			}
 			
-			float tmp_AIrPlaneSpeed = speedSlider.sliderValue;
 			// Slider 0 to 1 maps to speed. Example: 0.5 gives 625, or 275 during the tutorial.
-			Constant.AIRCRAFT_MAX_SPEED = maxspeed * tmp_AIrPlaneSpeed;		
+			Constant.AIRCRAFT_MAX_SPEED = maxspeed * speedSlider.sliderValue;		
 		}
 	}
 	

@@ -292,8 +292,7 @@ public class HudMenuLocalize : MonoBehaviour
         }
 
         btnBoost.sliderValue = GameConstants.TOATL_BOOST / 100.0f;
-        int bc = (int)GameConstants.TOATL_BOOST;
-        boostCount.text = string.Empty+bc;
+        boostCount.text = string.Empty+(int)GameConstants.TOATL_BOOST;
         LbCoins.text = string.Empty + GameConstants.TOTAL_COINS;
     }
 	

@@ -48,12 +48,6 @@ public class InstructionPanelScript : MonoBehaviour
         }
         shouldCallCompleteInstructionMethod=false;
         Debug.Log("FinishTypewriter----------->>>>>>>>>>");
-        float delay = 3.0f;
-        if (Constant.CURRENT_EPISODE_IDENTIFIER == "instruction")
-        {
-            delay = 5.0f;
-        }
-        
     }
 
     void Update()
@@ -131,7 +125,7 @@ public class InstructionPanelScript : MonoBehaviour
     void displayInstructionText()
     {
         // mLabel is only set once Update has fetched it. Before that, this call types nothing.
-        if ((bool)mLabel)
+        if (mLabel)
         {
             Debug.Log("display instructions -=====");
             mOffset = 0;

@@ -190,8 +190,6 @@ public class MoveAirPlane : MonoBehaviour
 						} else {
 								rigidbody.AddForce (transform.forward * 20f, ForceMode.VelocityChange);
 						}
-						ContactPoint contact = collision.contacts [0];
-						Vector3 position = contact.point;
 						StartCoroutine (WaitForFire ());
 						// Gravity is off during normal flight and is switched on here so the wreck
 						// falls.

@@ -41,7 +41,6 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point;
 		public Collider thisCollider;
 	}
 
