@@ -54,11 +54,11 @@ public class LevelSelectionMenuLocalize : MonoBehaviour {
 		// A lock is hidden when its level is within the unlocked count; with 5 unlocked, lock_6 to
 		// lock_20 stay visible.
 		for(int i=1;i<=20;i++){
-			GameObject lock2 = GameObject.Find("lock_"+i);
+			GameObject lock_image = GameObject.Find("lock_"+i);
 			if(i<=UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]){
-				lock2.SetActive(false);
+				lock_image.SetActive(false);
 			}else{
-				lock2.SetActive(true);
+				lock_image.SetActive(true);
 			}
 		}	
 		

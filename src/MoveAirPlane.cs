@@ -29,7 +29,7 @@ public class MoveAirPlane : MonoBehaviour
 		public static float rotationX, rotationY, rotationZ;
 		public static float positionX, positionY, positionZ;
 		public static float speed;
-		private float tempX = 20, tempY = 20;      //rotation sensitivity
+		private float horizontalSensitivity = 20, verticalSensitivity = 20;      //rotation sensitivity
 		public float gravityFactor = 1f;
 		public static bool IsOnGround = true;
 		public float upLift;
@@ -132,8 +132,8 @@ public class MoveAirPlane : MonoBehaviour
 				}
 				// Recomputed every step, so the initial 20 is always overwritten and sensitivity
 				// constants changed at runtime take effect at once.
-				tempX = Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR * Constant.AIRCRAFT_DEFAULT_HORIZONTAL_ROTATION_SENSITIVITY;
-				tempY = Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR * Constant.AIRCRAFT_DEFAULT_VERTICAL_ROTATION_SENSITIVITY;
+				horizontalSensitivity = Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR * Constant.AIRCRAFT_DEFAULT_HORIZONTAL_ROTATION_SENSITIVITY;
+				verticalSensitivity = Constant.AIRCRAFT_ROTATION_SENSITIVITY_FACTOR * Constant.AIRCRAFT_DEFAULT_VERTICAL_ROTATION_SENSITIVITY;
 				airplaneAngleY = transform.eulerAngles.y;
 				// gameOver states as used here: 0 is normal flight; 1 applies crashForce for
 				// exactly one step and moves to 2; 2 waits for Enter or Return and then resets to
@@ -311,7 +311,7 @@ public class MoveAirPlane : MonoBehaviour
 												// of level either way. Outside it the nose gets no
 												// input rotation.
 												if (rotationX >= 330 || rotationX <= 31) {
-														transform.Rotate (vertical * TimeDeltaTimeReplacementFactor2 * tempY * 2, 0, 0);
+														transform.Rotate (vertical * TimeDeltaTimeReplacementFactor2 * verticalSensitivity * 2, 0, 0);
 														IsOnGround = false;
 												} else {
 														transform.Rotate (0, 0, 0);
@@ -336,12 +336,12 @@ public class MoveAirPlane : MonoBehaviour
 														}
 												}
 										} else if (GroundTrigger.triggered == 1) {
-												transform.Rotate (vertical * TimeDeltaTimeReplacementFactor2 * tempY, 0, 0);
+												transform.Rotate (vertical * TimeDeltaTimeReplacementFactor2 * verticalSensitivity, 0, 0);
 										}
 								}
 								if (vertical > 0 && speed > aircraftMinimumSpeedToStall && GroundTrigger.triggered == 0 && Hud.currentAltitude > 0) {
 										if (rotationX <= 30 || rotationX >= 329) {
-												transform.Rotate ((0.8f - diveSalto) * vertical * TimeDeltaTimeReplacementFactor2 * tempY * 3, 0, 0);
+												transform.Rotate ((0.8f - diveSalto) * vertical * TimeDeltaTimeReplacementFactor2 * verticalSensitivity * 3, 0, 0);
 										} else {
 												transform.Rotate (0, 0, 0);
 										}
@@ -354,7 +354,7 @@ public class MoveAirPlane : MonoBehaviour
 								//Added to disable plane when out of fuel
 								if (Constant.IS_OUT_OF_FUEL && GroundTrigger.triggered == 0) {
 										if (rotationX <= 30 || rotationX >= 329) {
-												transform.Rotate ((0.8f - diveSalto) * TimeDeltaTimeReplacementFactor2 * (tempY / 2) * 3, 0, 0);
+												transform.Rotate ((0.8f - diveSalto) * TimeDeltaTimeReplacementFactor2 * (verticalSensitivity / 2) * 3, 0, 0);
 										} else {
 												transform.Rotate (0, 0, 0);
 										}
@@ -376,7 +376,7 @@ public class MoveAirPlane : MonoBehaviour
 										}
 								}
 								if (GroundTrigger.triggered == 0 && horizantelButton) {
-										float tempSpeed = TimeDeltaTimeReplacementFactor2 * tempX * rightLeftSoft;
+										float tempSpeed = TimeDeltaTimeReplacementFactor2 * horizontalSensitivity * rightLeftSoft;
 										transform.Rotate (0, tempSpeed, 0, Space.World);			//Changed to world for rotation
 										if (radarScript) {
 												radarScript.rotateRadar (0, 0, 270);			//Hardcoded 270
@@ -785,7 +785,7 @@ public class MoveAirPlane : MonoBehaviour
 
 								if (Input.GetAxis ("Vertical") <= 0) {
 										if (GroundTrigger.triggered == 0 && speed > aircraftMinimumSpeedToStall) {
-												float tempRotationVal = Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * tempY;
+												float tempRotationVal = Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * verticalSensitivity;
 												// The keyboard pitch window is narrower than the
 												// tilt one: about 14 degrees nose up (346) and 11
 												// degrees nose down.
@@ -811,13 +811,13 @@ public class MoveAirPlane : MonoBehaviour
 														}
 												}
 										} else if (GroundTrigger.triggered == 1 && speed > aircraftMinimumSpeedToStall * 1.5) {
-												float tempRotationVal = Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * tempY;
+												float tempRotationVal = Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * verticalSensitivity;
 												Debug.Log ("LOG ......" + tempRotationVal);
 												transform.Rotate (tempRotationVal, 0, 0);
 										}
 								}
 								if (Input.GetAxis ("Vertical") > 0 && speed > aircraftMinimumSpeedToStall && GroundTrigger.triggered == 0 && Hud.currentAltitude > 0) {
-										float tempRotationVal = (0.8f - diveSalto) * (Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * tempY * 3);
+										float tempRotationVal = (0.8f - diveSalto) * (Input.GetAxis ("Vertical") * TimeDeltaTimeReplacementFactor2 * verticalSensitivity * 3);
 										if (absRotationX <= 10 || absRotationX >= 344) {
 												transform.Rotate (tempRotationVal, 0, 0);
 												IsOnGround = false;
@@ -831,7 +831,7 @@ public class MoveAirPlane : MonoBehaviour
 
 								//Added to disable plane when out of fuel
 								if (Constant.IS_OUT_OF_FUEL && GroundTrigger.triggered == 0) {
-										float tempRotationVal = (0.8f - diveSalto) * TimeDeltaTimeReplacementFactor2 * (tempY / 2) * 3;
+										float tempRotationVal = (0.8f - diveSalto) * TimeDeltaTimeReplacementFactor2 * (verticalSensitivity / 2) * 3;
 										if (absRotationX <= 10 || absRotationX >= 344) {
 												transform.Rotate (tempRotationVal, 0, 0);
 										} else {
@@ -855,7 +855,7 @@ public class MoveAirPlane : MonoBehaviour
 
 								//Left and right rotation when air born
 								if (GroundTrigger.triggered == 0) {
-										float sideWayMovement = TimeDeltaTimeReplacementFactor2 * tempX * rightLeftSoft;
+										float sideWayMovement = TimeDeltaTimeReplacementFactor2 * horizontalSensitivity * rightLeftSoft;
 										transform.Rotate (0, sideWayMovement, 0, Space.World);			//Impl, use world axis for rotation
 										if (radarScript) {
 												radarScript.rotateRadar (0, 0, sideWayMovement);
